@@ -26,6 +26,12 @@ namespace TicketManager {
         private static readonly byte[] bytCipherSalt = Encoding.UTF8.GetBytes("MiviNia.ticketManager");
         /// <summary>パスフレーズから生成したAESキー(256bit)</summary>
         private static readonly byte[] bytCipherKey = Rfc2898DeriveBytes.Pbkdf2(strCipherPass, bytCipherSalt, 10000, HashAlgorithmName.SHA256, 32);
+        /// <summary>ノンスのバイト数</summary>
+        private const int intNonceSize = 12;
+        /// <summary>認証タグのバイト数</summary>
+        private const int intTagSize = 16;
+        /// <summary>暗号文の前に置くバイト数（ノンス＋認証タグ）</summary>
+        private const int intHeadSize = intNonceSize + intTagSize;
         #endregion
 
         /********************************************/
@@ -40,11 +46,11 @@ namespace TicketManager {
         protected string EncodeString(string str) {
             byte[] plain = Encoding.UTF8.GetBytes(str);
 
-            // ノンス(12バイト)、認証タグ(16バイト)、暗号文の順に並べる
-            byte[] data = new byte[28 + plain.Length];
-            RandomNumberGenerator.Fill(data.AsSpan(0, 12));
-            using (AesGcm aes = new AesGcm(bytCipherKey, 16)) {
-                aes.Encrypt(data.AsSpan(0, 12), plain, data.AsSpan(28), data.AsSpan(12, 16));
+            // ノンス、認証タグ、暗号文の順に並べる
+            byte[] data = new byte[intHeadSize + plain.Length];
+            RandomNumberGenerator.Fill(data.AsSpan(0, intNonceSize));
+            using (AesGcm aes = new AesGcm(bytCipherKey, intTagSize)) {
+                aes.Encrypt(data.AsSpan(0, intNonceSize), plain, data.AsSpan(intHeadSize), data.AsSpan(intNonceSize, intTagSize));
             }
             return Convert.ToBase64String(data);
         }
@@ -61,11 +67,11 @@ namespace TicketManager {
         /********************************************/
         protected string DecodeString(string str) {
             byte[] data = Convert.FromBase64String(str);
-            byte[] plain = new byte[data.Length - 28];
+            byte[] plain = new byte[data.Length - intHeadSize];
 
             // 認証タグが一致しない場合も例外となる
-            using (AesGcm aes = new AesGcm(bytCipherKey, 16)) {
-                aes.Decrypt(data.AsSpan(0, 12), data.AsSpan(28), data.AsSpan(12, 16), plain);
+            using (AesGcm aes = new AesGcm(bytCipherKey, intTagSize)) {
+                aes.Decrypt(data.AsSpan(0, intNonceSize), data.AsSpan(intHeadSize), data.AsSpan(intNonceSize, intTagSize), plain);
             }
             return Encoding.UTF8.GetString(plain);
         }
