@@ -217,15 +217,14 @@ namespace TicketManager {
             try {
                 // Rebuild the schema before ReadXml so the three columns keep their attribute
                 // mapping and string type.
-                dsUser = dsUserInit();
+                DataSet dsRead = dsUserInit();
                 // Reads from the current working directory. The name must match what Save writes
                 // and SystemConst.XmlUsrData.
-                dsUser.ReadXml("xmlUsrData.xml");
-                dsUser = DecodeRecord(dsUser);
-            } catch (Exception) {
-                // A missing, unreadable or undecodable file leaves an empty user table rather than
-                // an exception. An error during decoding also discards any rows that were already
-                // read.
+                dsRead.ReadXml("xmlUsrData.xml");
+                dsUser = DecodeRecord(dsRead);
+            } catch (System.IO.FileNotFoundException) {
+                // A missing file leaves an empty user table. An unreadable or undecodable file
+                // throws to the caller and leaves the users in memory as they were.
                 dsUser = dsUserInit();
             }
         }

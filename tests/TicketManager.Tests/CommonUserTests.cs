@@ -101,15 +101,16 @@ namespace TicketManager.Tests {
         }
 
         [Fact]
-        public void Load_of_no_file_or_plain_file_leaves_an_empty_table() {
+        public void Load_of_no_file_leaves_an_empty_table_and_of_a_plain_file_throws_and_keeps_the_users() {
             cUser.dsUserPut("taro", "pw1", "山田太郎");
             cUser.Load();
             Assert.Empty(cUser.dsUserList());
 
+            cUser.dsUserPut("taro", "pw1", "山田太郎");
             File.WriteAllText(SystemConst.XmlUsrData,
                 "<UserData><TblUserData user_name=\"Taro\" user_id=\"taro\" user_pass=\"pw1\" /></UserData>");
-            cUser.Load();
-            Assert.Empty(cUser.dsUserList());
+            Assert.ThrowsAny<Exception>(() => cUser.Load());
+            Assert.Equal("山田太郎", cUser.dsUserGet("taro", "pw1"));
         }
     }
 }
