@@ -2,7 +2,6 @@ namespace TicketManager {
     using System;
     using System.Data;
     using System.Collections;
-    using System.Text;
 
     /******************************************************************/
     /*<!!>                       Ver 1.3.0.0                        <!!> 
@@ -238,9 +237,6 @@ namespace TicketManager {
         /// <returns>(DataSet)読み込みデータ</returns>
         /********************************************/
         private DataSet DecodeRecord(DataSet dsSet) {
-            Encoding u8 = Encoding.Default;
-            CommonLibs cLibs = new CommonLibs();
-
             DataTable dtSet;
             dtSet = dsSet.Tables["TblUserData"];
 
