@@ -265,9 +265,7 @@ namespace TicketManager {
         private DataSet EncodeRecord(DataSet dsSet) {
             DataSet cipherSet = dsUserInit();
             DataTable cipherTable = cipherSet.Tables["TblUserData"];
-            // Reads the dsUser field, not the dsSet parameter. Whatever DataSet is passed in, the
-            // rows come from dsUser.
-            DataTable normalTable = dsUser.Tables["TblUserData"];
+            DataTable normalTable = dsSet.Tables["TblUserData"];
 
             foreach (DataRow dr in normalTable.Rows) {
                 DataRow row = cipherTable.NewRow();
