@@ -197,11 +197,9 @@ namespace TicketManager {
         /// </summary>
         /********************************************/
         public void Save() {
-            System.Data.DataSet dsCipher;
-            
             // Encryption goes into a separate DataSet, so the in-memory rows stay plain text after
             // saving.
-            dsCipher = EncodeRecord(dsUser);
+            System.Data.DataSet dsCipher = EncodeRecord(dsUser);
             dsCipher.WriteXml("xmlUsrData.xml");
         }
 
@@ -237,8 +235,7 @@ namespace TicketManager {
         /// <returns>(DataSet)読み込みデータ</returns>
         /********************************************/
         private DataSet DecodeRecord(DataSet dsSet) {
-            DataTable dtSet;
-            dtSet = dsSet.Tables["TblUserData"];
+            DataTable dtSet = dsSet.Tables["TblUserData"];
 
             // Returns null when the table is absent. The null is then assigned to dsUser in Load,
             // and later table lookups would fail there.
