@@ -283,7 +283,7 @@ namespace TicketManager {
         private DataSet dsUserInit() {
             // The DataSet name becomes the root XML element. It equals
             // SystemConst.DbUserDtsetName.
-            DataSet dtSet = new DataSet("UserData");
+            DataSet dsSet = new DataSet("UserData");
 
             DataTable dtTbl = new DataTable("TblUserData");
             // MappingType.Attribute writes each field as an XML attribute of a TblUserData
@@ -293,9 +293,9 @@ namespace TicketManager {
             dtTbl.Columns.Add(new DataColumn("user_id", Type.GetType("System.String"), "", MappingType.Attribute));
             dtTbl.Columns.Add(new DataColumn("user_pass", Type.GetType("System.String"), "", MappingType.Attribute));
 
-            dtSet.Tables.Add(dtTbl);
+            dsSet.Tables.Add(dtTbl);
 
-            return dtSet;
+            return dsSet;
         }
     }
 }
