@@ -35,7 +35,7 @@ namespace TicketManager {
 
         /// <summary>
         /// Values are stored as given, so null may be held here. The argument order is id, pass,
-        /// name, unlike dsUserPut, which takes name last as well but writes it first.
+        /// name, as in dsUserPut.
         /// </summary>
         public clsUserData(string id, string pass, string name) {
             _user_id = id;
